@@ -1,0 +1,44 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Water : MonoBehaviour
+{
+	public Water()
+	{
+	}
+
+	private void Start()
+	{
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnTriggerEnter(Collider col)
+	{
+		print("col game" + col.gameObject.name);
+		if (col.gameObject.tag == "Player")
+		{
+			// The result includes this object's own Transform, so the water itself is hidden as
+			// well.
+			Transform[] componentsInChildren = gameObject.GetComponentsInChildren<Transform>();
+			foreach (Transform transform in componentsInChildren)
+			{
+				transform.transform.renderer.enabled = false;
+				print(transform.name + "...");
+			}
+			// Pushes the car upward and stops it; the fail scene loads one second later.
+			JControlledCar.mee.rigidbody.AddForce(0f, 1000f, 0f);
+			StartCoroutine(delay());
+			JControlledCar.stopvehicle = true;
+		}
+	}
+
+	private IEnumerator delay()
+	{
+		yield return new WaitForSeconds(1f);
+		Application.LoadLevel("Levelfail");
+	}
+}
