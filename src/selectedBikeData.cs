@@ -136,10 +136,6 @@ public class selectedBikeData : MonoBehaviour {
 	/// the ones cached in Start, so Start must have run first.
 	/// </summary>
 	public void checkBikesLockStatus(){
-		GUITexture unlocktwoo=GameObject.Find ("truck2lock").guiTexture;
-		GUITexture unlockthreee=GameObject.Find ("truck3lock").guiTexture;
-		GUITexture unlockfourr=GameObject.Find ("truck4lock").guiTexture;
-		GUITexture unlockfivee=GameObject.Find ("truck5lock").guiTexture;
 		GameObject level2_1=GameObject.Find ("L2");
 		GameObject level3_1=GameObject.Find ("L3");	
 		GameObject level4_1=GameObject.Find ("L4");	
@@ -147,24 +143,30 @@ public class selectedBikeData : MonoBehaviour {
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >2||PlayerPrefs.GetString(gameEnum.Gun2unlocked)=="true") {
 			Debug.Log ("Tank 2 is Unlocked");			
 			unlocktwo.gameObject.SetActive(false);			
-			level2_1.gameObject.SetActive(false);
+			if(level2_1) level2_1.SetActive(false);
 			
 		}
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >3||PlayerPrefs.GetString(gameEnum.Gun3unlocked)=="true") {			
 			unlockthree.gameObject.SetActive(false);			
-			level3_1.gameObject.SetActive(false);
+			if(level3_1) level3_1.SetActive(false);
 		}
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >5||PlayerPrefs.GetString(gameEnum.Gun4unlocked)=="true") {			
 			unlockfour.gameObject.SetActive(false);			
-			level4_1.gameObject.SetActive(false);
+			if(level4_1) level4_1.SetActive(false);
 		}
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >7||PlayerPrefs.GetString(gameEnum.Gun5unlocked)=="true") {			
 			unlockfive.gameObject.SetActive(false);			
-			level5_1.gameObject.SetActive(false);
+			if(level5_1) level5_1.SetActive(false);
 		}
 		
 	}
+	/// <summary>
+	/// The share reward: records the share and, while this screen is open, refreshes its locks.
+	/// </summary>
 	public static void unlockShareBike(){
-		
+		PlayerPrefs.SetString(gameEnum.gplusclicked, "true");
+		PlayerPrefs.SetString(gameEnum.Gun6unlocked, "true");
+		if(mee)
+			mee.checkBikesLockStatus();
 	}
 }
