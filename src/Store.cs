@@ -95,19 +95,43 @@ public class Store : MonoBehaviour {
 		if (noads.GetScreenRect().Contains(position) && !onTimeclick && lockTex1.gameObject.activeInHierarchy) 
 		{
 			onTimeclick = true;	
+			Billing.Purchase(skus[0], purchased);
 		}
 		if (trucks.GetScreenRect().Contains(position) && !onTimeclick && lockTex2.gameObject.activeInHierarchy) 
 		{
 		  onTimeclick = true;
+		  Billing.Purchase(skus[1], purchased);
 		}
 		 if (levels.GetScreenRect().Contains(position) && !onTimeclick && lockTex3.gameObject.activeInHierarchy) 
 		{
 		  onTimeclick = true;
+		  Billing.Purchase(skus[2], purchased);
 		}
 		
 		if (mgames.GetScreenRect().Contains(position)&& !mgamesclicked)
 		{
+			mgamesclicked = true;
+			if(OBMENOAdsManager.Instance)
+				OBMENOAdsManager.Instance.ShowMoreGames();
 		}
+	}
+	
+	/// <summary>
+	/// Only a paid answer records the unlock, under the keys that checkLocks reads for that lock.
+	/// </summary>
+	void purchased(string sku, bool paid) {
+		if (!paid)
+			return;
+		if (sku == skus[0]) {
+			PlayerPrefs.SetString(gameEnum.NoAds, "true");
+		} else {
+			foreach (string key in new string[] { gameEnum.Gun2unlocked, gameEnum.Gun3unlocked, gameEnum.Gun4unlocked,
+				gameEnum.Gun5unlocked, gameEnum.Gun6unlocked, gameEnum.gplusclicked })
+				PlayerPrefs.SetString(key, "true");
+			if (sku == skus[2])
+				PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 10);
+		}
+		checkLocks();
 	}
 	
 	void checkLocks() {
