@@ -61,7 +61,8 @@ namespace UnityEngine {
 		}
 
 		// Each enabled collider of an active object is a box (a BoxCollider's own, others a unit box)
-		// in its object's space; the nearest one the ray enters within the distance is hit.
+		// in its object's space; the nearest one the ray enters within the distance is hit, and one
+		// that the ray starts inside is not.
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) {
 			hitInfo = new RaycastHit { distance = float.MaxValue };
 			foreach (GameObject go in Engine.objects.ToArray()) {
@@ -74,7 +75,7 @@ namespace UnityEngine {
 					Vector3 min = col.boxCenter - col.boxSize / 2, max = col.boxCenter + col.boxSize / 2;
 					float near = 0, far = distance;
 					if (!Slab(o.x, d.x, min.x, max.x, ref near, ref far) || !Slab(o.y, d.y, min.y, max.y, ref near, ref far)
-						|| !Slab(o.z, d.z, min.z, max.z, ref near, ref far) || near >= hitInfo.distance) continue;
+						|| !Slab(o.z, d.z, min.z, max.z, ref near, ref far) || near <= 0 || near >= hitInfo.distance) continue;
 					hitInfo = new RaycastHit { distance = near, point = ray.origin + ray.direction * near, collider = col };
 				}
 			}
