@@ -16,7 +16,7 @@ public class zombiehit : MonoBehaviour {
 	private GameObject grabpoint;
 	private AIPath ai;
 	private int i;	// hits taken
-	private ParticleEmitter bloodeffect;
+	public ParticleEmitter bloodeffect;
 	public int j;	// hits needed
 	private GameObject playercollider;
 	private int hitanim;
@@ -37,7 +37,12 @@ public class zombiehit : MonoBehaviour {
 	}
 	float time;
 	void Update () {
-		
+		// Attacks while the player's collider is within 2 units.
+		distance=Vector3.Distance(transform.position, playercollider.transform.position);
+		if(distance<=2)
+		{
+			zombieattack();
+		}
 	}
 	
 	private void zombieattack()
@@ -116,8 +121,7 @@ public class zombiehit : MonoBehaviour {
 			if(j==i)
 			{
 				JControlledCar.amount+=100;
-				// Adds the count from before this kill, so the first kill of a session adds 0.
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+ JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
 			}
 		}
@@ -170,7 +174,7 @@ public class zombiehit : MonoBehaviour {
 			if(j==i)
 			{
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+ JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
 			}
 		}
@@ -198,7 +202,7 @@ public class zombiehit : MonoBehaviour {
 			if(j==i)
 			{
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+ JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
 			}
 		}
@@ -226,7 +230,7 @@ public class zombiehit : MonoBehaviour {
 			if(j==i)
 			{
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+ JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
 			}
 		}
@@ -254,7 +258,7 @@ public class zombiehit : MonoBehaviour {
 			if(j==i)
 			{
 				JControlledCar.amount+=100;
-				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+ JControlledCar.zombieskilled);
+				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
 			}
 		}

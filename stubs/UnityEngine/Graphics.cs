@@ -101,7 +101,9 @@ namespace UnityEngine {
 		double soundingUntil = -1;
 		public bool isPlaying { get { return Time.now < soundingUntil; } }
 		public void Play() { PlayOneShot(clip); }
-		public void PlayOneShot(AudioClip clip) { soundingUntil = Time.now + clip.length; }
+		public void PlayOneShot(AudioClip clip) {
+			if (clip != null) soundingUntil = Time.now + clip.length;
+		}
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Debug.Log("sound " + clip + " at " + position); }
 	}
 

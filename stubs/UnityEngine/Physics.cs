@@ -15,7 +15,8 @@ namespace UnityEngine {
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
 		public void AddForceAtPosition(Vector3 force, Vector3 position) { AddForce(force); }
 		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier) {
-			AddForce((transform.position - explosionPosition).normalized * explosionForce);
+			// As in Unity, the explosion is taken to be upwardsModifier below its position.
+			AddForce((transform.position - explosionPosition + Vector3.up * upwardsModifier).normalized * explosionForce);
 		}
 	}
 
