@@ -50,7 +50,7 @@ public class MenuTests {
 	[Fact]
 	public void LevelSelectionGoesHomeAndAsksForMoreGames () {
 		LevelSelection(1);
-		Assert.Contains("ShowMoreGames", Host.Output(() => Host.Tap(GUIUtils.FindAndFit("mgames"))));
+		Assert.Contains("ShowMoreGames", Host.Output(() => Host.Tap(GameObject.Find("mgames").guiTexture)));
 		Host.Tap(GameObject.Find("home").guiTexture);
 		Assert.Equal("Menu", Application.loadedLevelName);
 	}
@@ -154,6 +154,11 @@ public class MenuTests {
 		Program.BuildLevelComplete();
 		Engine.Run();
 		Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 7);
+		Engine.NewScene();
+		Program.BuildLevelComplete();
+		Engine.Run();
+		Assert.Equal(7, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
 		Host.Tap(GameObject.Find("next").guiTexture);
 		Assert.Equal("tankselection", Loading.levelName);
 		Engine.NewScene();
