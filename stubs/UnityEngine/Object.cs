@@ -30,8 +30,10 @@ namespace UnityEngine {
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Instantiate(original, position, rotation); }
 
 		public static Object FindObjectOfType(Type type) {
-			foreach (GameObject go in Engine.objects.ToArray())
-				if (go.activeInHierarchy && go.GetComponent(type) != null) return go.GetComponent(type);
+			foreach (GameObject go in Engine.objects.ToArray()) {
+				Component found = go.activeInHierarchy ? go.GetComponent(type) : null;
+				if (found != null) return found;
+			}
 			return null;
 		}
 	}
@@ -46,7 +48,6 @@ namespace UnityEngine {
 			components.Add(new Transform { gameObject = this });
 			Engine.Join(this);
 		}
-		public GameObject() : this("New Game Object") {}
 
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GameObject gameObject { get { return this; } }
