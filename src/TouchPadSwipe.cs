@@ -35,12 +35,12 @@ public class TouchPadSwipe : TouchPad {
 		if (touch.deltaTime > 0) {
 			if (useX) {
 				float x = touchDelta.x*sensitivity;
-				position.x = x;
+				position.x = Mathf.Clamp(x, -1, 1);
 			}
 			
 			if (useY) {
 				float y = touchDelta.y*sensitivity;
-				position.y = y;
+				position.y = Mathf.Clamp(y, -1, 1);
 				}
 			}
 		

@@ -22,9 +22,9 @@ public class camerarotate : MonoBehaviour
 	{
 		GetComponent<newsmoothfollow>().enabled = false;
 		transform.LookAt(player.transform);
-		// Moves to the next waypoint every frame, so the camera chases a target that changes each
-		// frame rather than reaching each waypoint in turn.
-		targetwaypoint++;
+		// Moves on to the next waypoint once the camera is within waypointRadius of this one.
+		if (Vector3.Distance(_transform.position, waypoints[targetwaypoint].position) <= waypointRadius)
+			targetwaypoint++;
 		if (targetwaypoint >= waypoints.Length)
 		{
 			targetwaypoint = 0;

@@ -16,8 +16,7 @@ public class groundparticle : MonoBehaviour
 	{
 		Vector3 direction = transform.TransformDirection(Vector3.forward);
 		Debug.DrawRay(transform.position, direction * 2f, Color.red);
-		// ScreenPointToRay takes screen coordinates, yet it is given a world direction here.
-		ray = Camera.main.ScreenPointToRay(direction);
+		ray = new Ray(transform.position, direction);
 		if (Physics.Raycast(ray, out hit, 5f))
 		{
 			print("hit" + hit.transform.name);

@@ -17,9 +17,8 @@ public class gunmove : MonoBehaviour {
 		
 		pitch += CrossPlatformInput.GetAxis("Mouse X"); //Horizontal mouse movement turns the gun left and right
 		yaw -= CrossPlatformInput.GetAxis("Mouse Y");//Vertical mouse movement tips the gun up and down
-		player.transform.localEulerAngles = new Vector3(yaw, pitch, 0); // this applies the mouse rotation to the gun.
-		// The limit is applied after the rotation is set, so it takes effect from the next frame.
 		yaw = Mathf.Clamp(yaw, -15, 5);// This is used to limit how far the gun tips up and down.
+		player.transform.localEulerAngles = new Vector3(yaw, pitch, 0); // this applies the mouse rotation to the gun.
 		if (Input.touches.Length <= 0) {		
         //No touches this frame.
 		} else { // this is what is triggered if there is input on the input field controlling the gun's rotation.

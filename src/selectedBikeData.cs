@@ -43,9 +43,6 @@ public class selectedBikeData : MonoBehaviour {
 		unlockthree=GameObject.Find ("truck3lock").guiTexture;
 		unlockfour=GameObject.Find ("truck4lock").guiTexture;
 		unlockfive=GameObject.Find ("truck5lock").guiTexture;
-		// Vehicle 2 is written "false" on every start and only set back to "true" below, so it
-		// tracks level progress alone.
-		PlayerPrefs.SetString (gameEnum.Gun2unlocked, "false");
 		Debug.Log (PlayerPrefs.GetInt (gameEnum.LevelsUnlocked));
 		// Thresholds on LevelsUnlocked: above 2 opens vehicle 2, above 3 vehicle 3, above 5
 		// vehicle 4, above 7 vehicle 5. With 6 levels unlocked, vehicles 2 to 4 open.
@@ -88,8 +85,7 @@ public class selectedBikeData : MonoBehaviour {
 					
 				}			
 				print (hit.transform.name+"HITS");
-				// The level check here uses the same threshold as Start; vehicles 4 and 5 below
-				// use lower ones (4 and 5) than Start (5 and 7).
+				// The level checks here use the same thresholds as Start.
 				if((hit.transform.name == "truck2c" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >2) ||hit.transform.name == "truck2c" && PlayerPrefs.GetString(gameEnum.Gun2unlocked)=="true"){					
 					selectedbike="vehicle2";
 					
@@ -100,12 +96,12 @@ public class selectedBikeData : MonoBehaviour {
 					
 					goToOtherLevel();
 				}
-				if((hit.transform.name == "truck4c" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >4) ||hit.transform.name == "truck4c" && PlayerPrefs.GetString(gameEnum.Gun4unlocked)=="true"){					
+				if((hit.transform.name == "truck4c" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >5) ||hit.transform.name == "truck4c" && PlayerPrefs.GetString(gameEnum.Gun4unlocked)=="true"){					
 					selectedbike="vehicle4";
 					
 					goToOtherLevel();
 				}
-				if((hit.transform.name == "truck5c" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >5) ||hit.transform.name == "truck5c" && PlayerPrefs.GetString(gameEnum.Gun5unlocked)=="true"){					
+				if((hit.transform.name == "truck5c" && PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) >7) ||hit.transform.name == "truck5c" && PlayerPrefs.GetString(gameEnum.Gun5unlocked)=="true"){					
 					selectedbike="vehicle5";
 					goToOtherLevel();
 				}

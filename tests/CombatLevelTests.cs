@@ -79,15 +79,13 @@ public class CombatLevelTests {
 	}
 
 	[Fact]
-	public void MouseAxesTurnTheGunWithItsTiltHeldBackFromTheNextFrame () {
+	public void MouseAxesTurnTheGunWithinItsTilt () {
 		GameObject gun = new GameObject("Gun");
 		new GameObject("gunpad").AddComponent<GUITexture>().gameObject.AddComponent<gunmove>();
 		Engine.Axis("Mouse X", 1);
 		Engine.Axis("Mouse Y", 1);
 		Engine.Run(40);
-		Assert.Equal(new Vector3(344, 40, 0), gun.transform.localEulerAngles);
-		Engine.Run(40);
-		Assert.Equal(344, gun.transform.localEulerAngles.x, 3);
+		Assert.Equal(new Vector3(345, 40, 0), gun.transform.localEulerAngles);
 	}
 
 	[Fact]
@@ -248,19 +246,26 @@ public class CombatLevelTests {
 	}
 
 	[Fact]
-	public void TheFollowCameraClosesBehindTheCarAndTheTourCameraRunsOnePass () {
+	public void TheFollowCameraClosesBehindTheCarAndTheTourCameraPassesEachWaypoint () {
 		Car();
 		GameObject camera = new GameObject("camera");
 		camera.AddComponent<newsmoothfollow>();
 		Engine.Run(300);
 		Assert.True(Vector3.Distance(camera.transform.position, new Vector3(0, 5, -10)) < 0.01f);
 		Assert.True(Vector3.Distance(camera.transform.forward, new Vector3(0, -5, 10).normalized) < 0.01f);
+		Transform a = Host.Box("a", 0, 5).transform, b = Host.Box("b", 6, 5).transform;
 		camerarotate tour = Host.Script<camerarotate>(camera, c => {
 			c.player = newsmoothfollow.truck;
-			c.waypoints = new[] { new GameObject("a").transform, new GameObject("b").transform };
+			c.waypoints = new[] { a, b };
 		});
-		Engine.Run(2);
+		float nearA = float.MaxValue;
+		for (int i = 0; i < 500 && tour.enabled; i++) {
+			Engine.Run();
+			nearA = System.Math.Min(nearA, Vector3.Distance(camera.transform.position, a.position));
+		}
 		Assert.False(camera.GetComponent<newsmoothfollow>().enabled);
 		Assert.False(tour.enabled);
+		Assert.True(nearA <= 1);
+		Assert.True(Vector3.Distance(camera.transform.position, b.position) < 1.5f);
 	}
 }

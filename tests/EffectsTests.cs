@@ -38,20 +38,20 @@ public class EffectsTests {
 	}
 
 	[Fact]
-	public void ARelativePadMeasuresFromTheFirstTouchAndASwipePadDriftsBack () {
+	public void ARelativePadMeasuresFromTheFirstTouchAndASwipePadStaysWithinFullSpeedAndDriftsBack () {
 		TouchPadRelativePositional relative = Pad<TouchPadRelativePositional>(0);
 		TouchPadSwipe swipe = Pad<TouchPadSwipe>(400), curved = Pad<TouchPadSwipe>(400);
 		curved.autoReturnStyle = JoystickAbstract.ReturnStyleOption.Curved;
 		Engine.Touches(Finger(150, 50, TouchPhase.Began), Finger(500, 50, TouchPhase.Began));
 		Engine.Run();
-		Engine.Touches(Finger(175, 50, TouchPhase.Moved), Finger(480, 50, TouchPhase.Moved));
+		Engine.Touches(Finger(175, 50, TouchPhase.Moved), Finger(410, 50, TouchPhase.Moved));
 		Engine.Run();
 		Assert.Equal(0.2f, relative.position.x, 3);
-		Assert.Equal(0.4f, swipe.position.x, 3);
-		Engine.Touches(Finger(480, 50, TouchPhase.Ended));
+		Assert.Equal(1, swipe.position.x);
+		Engine.Touches(Finger(410, 50, TouchPhase.Ended));
 		Engine.Run(2);
-		Assert.Equal(0.32f - 2 * 0.08f, swipe.position.x, 3);
-		Assert.Equal(0.32f * 0.92f * 0.92f, curved.position.x, 3);
+		Assert.Equal(1 - 2 * 0.08f, swipe.position.x, 3);
+		Assert.Equal(0.92f * 0.92f, curved.position.x, 3);
 	}
 
 	[Fact]
@@ -80,10 +80,11 @@ public class EffectsTests {
 		new GameObject("BulletHitGround");
 		GameObject floor = Host.Box("FLOOR", 0, -5), shell = Host.Box("Sphere(Clone)", 0, 0);
 		shell.GetComponent<Collider>().isTrigger = true;
+		shell.transform.rotation = Quaternion.Euler(90, 0, 0);
 		shell.AddComponent<groundparticle>();
 		Engine.Run();
 		Engine.Contact(shell, floor);
-		Assert.NotNull(GameObject.Find("BulletHitGround(Clone)"));
+		Assert.Equal(-4.5f, GameObject.Find("BulletHitGround(Clone)").transform.position.y, 3);
 		Engine.Run(100);
 		Assert.Null(GameObject.Find("BulletHitGround(Clone)"));
 	}

@@ -72,16 +72,30 @@ public class MenuTests {
 
 	[Fact]
 	public void VehicleChoiceOpensVehiclesByProgress () {
-		VehicleScreen(4);
-		Assert.Null(GameObject.Find("truck3lock"));
-		Assert.Null(GameObject.Find("L3"));
+		VehicleScreen(5);
 		Assert.NotNull(GameObject.Find("truck4lock"));
 		Host.ClickWorld(1, 0);
+		Assert.Null(Application.loadedLevelName);
+		Engine.NewScene();
+		Host.Camera();
+		VehicleScreen(6);
+		Assert.Null(GameObject.Find("truck4lock"));
+		Assert.Null(GameObject.Find("L4"));
+		Assert.NotNull(GameObject.Find("truck5lock"));
+		Host.ClickWorld(2, 0);
 		Assert.Null(Application.loadedLevelName);
 		Host.ClickWorld(0, 0);
 		Assert.Equal("vehicle3", selectedBikeData.selectedbike);
 		Assert.Equal("LEVELSELECTION", Loading.levelName);
 		Assert.Equal("Loading", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void VehicleChoiceKeepsAnUnlockThatTheStoreRecorded () {
+		PlayerPrefs.SetString(gameEnum.Gun2unlocked, "true");
+		VehicleScreen(2);
+		Assert.Null(GameObject.Find("truck2lock"));
+		Assert.Equal("true", PlayerPrefs.GetString(gameEnum.Gun2unlocked));
 	}
 
 	[Fact]
