@@ -15,10 +15,10 @@ public class gunmove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () { // This is what defines how the gun rotates. Everything in this script is executed every frame.
 		
-		pitch += CrossPlatformInput.GetAxis("Mouse X"); //Horizontal mouse movement turns the gun left and right
-		yaw -= CrossPlatformInput.GetAxis("Mouse Y");//Vertical mouse movement tips the gun up and down
-		yaw = Mathf.Clamp(yaw, -15, 5);// This is used to limit how far the gun tips up and down.
-		player.transform.localEulerAngles = new Vector3(yaw, pitch, 0); // this applies the mouse rotation to the gun.
+		yaw += CrossPlatformInput.GetAxis("Mouse X"); //Horizontal mouse movement turns the gun left and right
+		pitch -= CrossPlatformInput.GetAxis("Mouse Y");//Vertical mouse movement tips the gun up and down
+		pitch = Mathf.Clamp(pitch, -15, 5);// This is used to limit how far the gun tips up and down.
+		player.transform.localEulerAngles = new Vector3(pitch, yaw, 0); // this applies the mouse rotation to the gun.
 		if (Input.touches.Length <= 0) {		
         //No touches this frame.
 		} else { // this is what is triggered if there is input on the input field controlling the gun's rotation.

@@ -24,10 +24,10 @@ public class rotategun : MonoBehaviour {
 	void Update () {	
 		if(Input.GetMouseButton(0))
 		{
-		// Drag is scaled by Time.time, the seconds since start, so the same drag turns the guns
-		// faster the longer the game runs. At 60 s a 1-unit mouse move adds 6 degrees.
-		xrot += Input.GetAxis ("Mouse X") * Time.time* 0.1f ;
-        yrot += Input.GetAxis ("Mouse Y") * Time.time* 0.1f  ;
+		// A mouse axis is already this frame's movement, so a 1-unit move adds 0.1 degrees
+		// however long the game has run.
+		xrot += Input.GetAxis ("Mouse X") * 0.1f ;
+        yrot += Input.GetAxis ("Mouse Y") * 0.1f  ;
 		yrot=Mathf.Clamp(yrot,-30,30);
 		gun1.transform.localEulerAngles=new Vector3(0,-xrot,0);
 		gun2.transform.localEulerAngles=new Vector3(0,-xrot,0);

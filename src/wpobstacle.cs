@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 using System.Collections;
 
 /// <summary>
@@ -150,7 +151,8 @@ public class wpobstacle : MonoBehaviour {
 				blastEffect.transform.position=new Vector3(this.transform.position.x,
 															this.transform.position.y, 
 															this.transform.position.z+13);
-				foreach(Transform child in transform)
+				// A copy of the list, as each child is unparented during the walk.
+				foreach(Transform child in transform.Cast<Transform>().ToArray())
 				{
 					// Random.Range(int,int) gives an integer from -500 to 499. The same value is
 					// used for x and z, so each piece flies along a diagonal with 1000 upward.

@@ -79,13 +79,20 @@ public class CombatLevelTests {
 	}
 
 	[Fact]
-	public void MouseAxesTurnTheGunWithinItsTilt () {
+	public void MouseAxesAndTouchesTurnTheGunAboutTheSameAxesWithinItsTilt () {
 		GameObject gun = new GameObject("Gun");
-		new GameObject("gunpad").AddComponent<GUITexture>().gameObject.AddComponent<gunmove>();
+		Host.Gui("gunpad", 0.5f, 0.5f).gameObject.AddComponent<gunmove>();
 		Engine.Axis("Mouse X", 1);
 		Engine.Axis("Mouse Y", 1);
 		Engine.Run(40);
 		Assert.Equal(new Vector3(345, 40, 0), gun.transform.localEulerAngles);
+		Engine.Axis("Mouse X", 0);
+		Engine.Axis("Mouse Y", 0);
+		Engine.Touches(new Touch { position = new Vector2(410, 250), deltaPosition = new Vector2(50, 0), phase = TouchPhase.Moved });
+		Engine.Run();
+		Engine.Touches();
+		Engine.Run();
+		Assert.Equal(new Vector3(345, 60, 0), gun.transform.localEulerAngles);
 	}
 
 	[Fact]
@@ -109,12 +116,12 @@ public class CombatLevelTests {
 		for (int i = 0; i < 6; i++) guns[i] = new GameObject("gun" + i);
 		turner.gun1 = guns[0]; turner.gun2 = guns[1]; turner.gun3 = guns[2];
 		turner.gun4 = guns[3]; turner.gun5 = guns[4]; turner.gun6 = guns[5];
-		Engine.Run(50);
-		Assert.Equal(355, guns[5].transform.localEulerAngles.y, 2);
+		Engine.Run(500);
+		Assert.Equal(310, guns[5].transform.localEulerAngles.y, 2);
 		Engine.Press();
 		Engine.Axis("Mouse X", 10);
 		Engine.Run();
-		foreach (GameObject gun in guns) Assert.Equal(354, gun.transform.localEulerAngles.y, 1);
+		foreach (GameObject gun in guns) Assert.Equal(309, gun.transform.localEulerAngles.y, 2);
 	}
 
 	[Fact]
@@ -173,6 +180,8 @@ public class CombatLevelTests {
 		wheel.AddComponent<tyrerotate>();
 		GameObject obstacle = Shell("obstacle");
 		wheel.transform.parent = obstacle.transform;
+		GameObject piece = new GameObject("piece");
+		piece.transform.parent = obstacle.transform;
 		Host.Script<wpobstacle>(obstacle, w => {
 			w.waypoints = points;
 			w.speed = 10;
@@ -187,9 +196,9 @@ public class CombatLevelTests {
 		Assert.True(wpobstacle.tyrestop && wheel.transform.localEulerAngles.z > 0);
 		Engine.Contact(Shell("bullet"), obstacle);
 		Assert.Null(wheel.transform.parent);
-		Assert.True(wheel.rigidbody.velocity.y > 0);
+		Assert.True(wheel.rigidbody.velocity.y > 0 && piece.rigidbody.velocity.y > 0);
 		Engine.Run(51);
-		Assert.False(obstacle);
+		Assert.False(obstacle || piece);
 	}
 
 	[Fact]

@@ -157,6 +157,10 @@ namespace UnityEngine {
 			calls.Add(new Call { owner = owner, method = method, due = Time.now + time, rate = rate });
 		}
 
+		internal static bool IsInvoking(MonoBehaviour owner, string method) {
+			return calls.Exists(c => c.owner == owner && c.method == method);
+		}
+
 		internal static void Destroy(Object obj, float t) {
 			if (obj != null) doomed.Add(new KeyValuePair<Object, double>(obj, Time.now + t));
 		}
@@ -166,7 +170,7 @@ namespace UnityEngine {
 			GameObject go = obj as GameObject;
 			Component[] parts = go == null ? new Component[] { (Component)obj } : go.components.ToArray();
 			if (go != null)
-				foreach (Transform child in go.transform) Kill(child.gameObject, messages);
+				foreach (Transform child in go.transform.children.ToArray()) Kill(child.gameObject, messages);
 			foreach (Component c in parts) {
 				Behaviour b = c as Behaviour;
 				if (messages && b is MonoBehaviour && b.enabled && c.gameObject.activeInHierarchy) Send(b, "OnDisable");

@@ -44,7 +44,8 @@ namespace UnityEngine {
 		public Vector3 up { get { return rotation * Vector3.up; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 
-		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
+		// Walks the live list by index, so unparenting during the walk skips the next child.
+		public IEnumerator GetEnumerator() { for (int i = 0; i < children.Count; i++) yield return children[i]; }
 
 		public Transform Find(string childName) {
 			return children.Find(c => c.name == childName);
