@@ -36,7 +36,11 @@ public class missilehit : MonoBehaviour
 		if(tagetzombies<=JControlledCar.zombieskilled && iscollider==false && GameObject.FindWithTag("zombie")==null)
 		{
 			iscollider=true;
-			gameObject.AddComponent<BoxCollider>();
+			if(GetComponent<BoxCollider>()==null)
+			{
+				gameObject.AddComponent<BoxCollider>();
+			}
+			GetComponent<BoxCollider>().enabled=true;
 			GetComponent<BoxCollider>().size = new Vector3(20f, 4f, 1f);
 			if(JControlledCar.currentlevel==1)
 			{

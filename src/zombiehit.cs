@@ -100,8 +100,8 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter bloodeffectclone= Instantiate(bloodeffect, transform.position, Quaternion.identity) as ParticleEmitter;
 			bloodeffectclone.emit=true;
 			
-			// Once i equals j no further hits are counted.
-			if(i!=j)	// if not terminated 
+			// Once i reaches j no further hits are counted.
+			if(i<j)	// if not terminated 
 			{
 				i=i+1;
 				animat.Play("zombi_hit reaction2");
@@ -109,17 +109,12 @@ public class zombiehit : MonoBehaviour {
 			
 			
 			// bullethit keeps the death coroutine from starting twice.
+			// The kill pays 100 once, whether i lands on j or past it.
 			if(j<=i && !bullethit)
 			{
 				bullethit=true;
 				animat.Stop();
 				StartCoroutine(deadanimation());
-			}
-			
-			// The reward needs i to land exactly on j. For example j=4 and one sphere4 hit pays
-			// 100.
-			if(j==i)
-			{
 				JControlledCar.amount+=100;
 				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
@@ -134,13 +129,13 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter bloodeffectclone= Instantiate(bloodeffect, transform.position, Quaternion.identity) as ParticleEmitter;
 			bloodeffectclone.emit=true;
 			
-			if(i!=j)	// if not terminated 
+			if(i<j)	// if not terminated 
 			{
 				i=i+1;
 				animat.Play("zombi_hit reaction2");
 			}
 			
-			if(j<=i)
+			if(j<=i && !bullethit)
 			{
 				bullethit=true;
 				animat.Stop();
@@ -159,24 +154,20 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter bloodeffectclone= Instantiate(bloodeffect, transform.position, Quaternion.identity) as ParticleEmitter;
 			bloodeffectclone.emit=true;
 			
-			if(i!=j)	// if not terminated 
+			if(i<j)	// if not terminated 
 			{
 				i=i+2;
 				animat.Play("zombi_hit reaction2");
 			}
 			
-			if(j<=i){
+			if(j<=i && !bullethit){
 				bullethit=true;
 				animat.Stop();
 				StartCoroutine(deadanimation());
-				}
-			
-			if(j==i)
-			{
 				JControlledCar.amount+=100;
 				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
-			}
+				}
 		}
 		
 		// Counts three hits.
@@ -187,24 +178,20 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter bloodeffectclone= Instantiate(bloodeffect, transform.position, Quaternion.identity) as ParticleEmitter;
 			bloodeffectclone.emit=true;
 			
-			if(i!=j)	// if not terminated 
+			if(i<j)	// if not terminated 
 			{
 				i=i+3;
 				animat.Play("zombi_hit reaction2");
 			}
 			
-			if(j<=i){
+			if(j<=i && !bullethit){
 				bullethit=true;
 				animat.Stop();
 				StartCoroutine(deadanimation());
-				}
-			
-			if(j==i)
-			{
 				JControlledCar.amount+=100;
 				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
-			}
+				}
 		}
 		
 		// Counts four hits.
@@ -215,24 +202,20 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter bloodeffectclone= Instantiate(bloodeffect, transform.position, Quaternion.identity) as ParticleEmitter;
 			bloodeffectclone.emit=true;
 			
-			if(i!=j)	// if not terminated 
+			if(i<j)	// if not terminated 
 			{
 				i=i+4;
 				animat.Play("zombi_hit reaction2");
 			}
 			
-			if(j<=i){
+			if(j<=i && !bullethit){
 				bullethit=true;
 				animat.Stop();
 				StartCoroutine(deadanimation());
-				}
-			
-			if(j==i)
-			{
 				JControlledCar.amount+=100;
 				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
-			}
+				}
 		}
 		
 		// Counts five hits.
@@ -243,24 +226,20 @@ public class zombiehit : MonoBehaviour {
 			ParticleEmitter bloodeffectclone= Instantiate(bloodeffect, transform.position, Quaternion.identity) as ParticleEmitter;
 			bloodeffectclone.emit=true;
 			
-			if(i!=j)	// if not terminated 
+			if(i<j)	// if not terminated 
 			{
 				i=i+5;
 				animat.Play("zombi_hit reaction2");
 			}
 			
-			if(j<=i){
+			if(j<=i && !bullethit){
 				bullethit=true;
 				animat.Stop();
 				StartCoroutine(deadanimation());
-				}
-			
-			if(j==i)
-			{
 				JControlledCar.amount+=100;
 				PlayerPrefs.SetInt(gameEnum.Zombieskilled,PlayerPrefs.GetInt(gameEnum.Zombieskilled)+1);
 				JControlledCar.zombieskilled++;JControlledCar.totalzombieskilled++;
-			}
+				}
 		}
 		
 	}

@@ -61,7 +61,7 @@ public class ZombieLevelTests {
 	}
 
 	[Fact]
-	public void TheChosenVehiclesSphereCountsItsNumberAndAnExactKillPays () {
+	public void TheChosenVehiclesSphereCountsItsNumberAndEachKillPaysOnce () {
 		Engine.Resource("sphere3", Sphere("sphere3"));
 		new GameObject("BulletPosition");
 		new GameObject("AimTarget").transform.position = Vector3.forward;
@@ -79,7 +79,11 @@ public class ZombieLevelTests {
 		Assert.Equal(1, PlayerPrefs.GetInt(gameEnum.Zombieskilled));
 		Assert.Equal(1, JControlledCar.zombieskilled * JControlledCar.totalzombieskilled);
 		Engine.Contact(Sphere("sphere3(Clone)"), over.gameObject);
-		Assert.Equal(100, JControlledCar.amount);
+		Assert.Equal(200, JControlledCar.amount);
+		Engine.Contact(Sphere("sphere1(Clone)"), exact.gameObject);
+		Assert.Equal(200, JControlledCar.amount);
+		Assert.DoesNotContain("dead", Host.Output(() => Engine.Contact(Sphere("sphere2(Clone)"), over.gameObject)));
+		Assert.True(over.animat.IsPlaying("death1") || over.animat.IsPlaying("death2"));
 		Engine.Run(348);
 		Assert.True(exact);
 		Engine.Run();
@@ -162,5 +166,8 @@ public class ZombieLevelTests {
 		Assert.False(JControlledCar.stopvehicle);
 		Assert.Equal(0, JControlledCar.zombieskilled);
 		Assert.True(JControlledCar.welldone.gameObject.activeSelf);
+		JControlledCar.zombieskilled = 2;
+		Engine.Run();
+		Assert.True(barrier.GetComponent<BoxCollider>().enabled);
 	}
 }
