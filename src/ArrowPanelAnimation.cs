@@ -23,7 +23,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			if(backward == true){
 				offset *= -1f;
 			}
-			this.renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.material.mainTextureOffset.x, offset);
+			this.renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.materials[indexValue].mainTextureOffset.x, offset);
 			if(offset>= 10 || offset <= -10)
 				offset=0;
 			
@@ -31,7 +31,7 @@ public class ArrowPanelAnimation : MonoBehaviour {
 			if(ToLeft == true){
 				offset *= -1f;
 			}
-			this.renderer.materials[indexValue].mainTextureOffset = new Vector2(offset,renderer.material.mainTextureOffset.y);
+			this.renderer.materials[indexValue].mainTextureOffset = new Vector2(offset,renderer.materials[indexValue].mainTextureOffset.y);
 			if(offset>= 10 || offset <= -10)
 				offset=0;
 		}

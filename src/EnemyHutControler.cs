@@ -120,9 +120,9 @@ public class EnemyHutControler : MonoBehaviour
 			blastEffect.transform.position = col.gameObject.transform.position;
 			blastEffect.SetActive(true);
 			blastEffect.particleSystem.Play();
-			// A fourth hit within the two seconds before removal would run this block again and
-			// count the camp twice.
-			if (healthnum <= 5)
+			// A fourth hit within the two seconds before removal finds restartPlayer already
+			// scheduled, so the camp is counted once.
+			if (healthnum <= 5 && !IsInvoking("restartPlayer"))
 			{
 				print("Enemy Camp destroyy");
 				// A second explosion copy, raised 6 units above the impact point.

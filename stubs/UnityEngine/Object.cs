@@ -141,6 +141,7 @@ namespace UnityEngine {
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time, -1); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.Invoke(this, methodName, time, repeatRate); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 		public static void print(object message) { Debug.Log(message); }
 	}
 
