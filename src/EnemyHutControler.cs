@@ -113,7 +113,7 @@ public class EnemyHutControler : MonoBehaviour
 			// Health falls 100, 67, 34, 1, so the third hit passes the "<= 5" check, and the bar
 			// scale shows 0.67 and 0.34 along the way.
 			healthnum -= 33;
-			HealthBar.transform.localScale = new Vector3((float)healthnum / 100f, 1f, 1f);
+			HealthBar.transform.localScale = new Vector3(healthnum / 100f, 1f, 1f);
 			print("healthNum" + healthnum);
 			// The shell has only been marked for destruction, so its position can still be read
 			// this frame.

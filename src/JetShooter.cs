@@ -18,7 +18,7 @@ public class JetShooter : MonoBehaviour {
 		{
 			// Moves toward the car at 1 unit per second on the ground plane and keeps its own
 			// height. It only moves while enemyshoot is set.
-			transform.position=Vector3.MoveTowards(transform.position, new Vector3(targetpt.transform.position.x,transform.position.y,targetpt.transform.position.z),(float)1*Time.deltaTime);
+			transform.position=Vector3.MoveTowards(transform.position, new Vector3(targetpt.transform.position.x,transform.position.y,targetpt.transform.position.z),Time.deltaTime);
 		}
 	}
 }

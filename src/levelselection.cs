@@ -185,7 +185,7 @@ int clickcount=0;
 	void goToOtherLevel()
 	{
 	// Loading reads the level name from this static, so it has to be set before the scene loads.
-	Loading.levelName=string.Empty + selectedlevel;
+	Loading.levelName=selectedlevel;
 	Application.LoadLevel("Loading");
 	}
 	

@@ -38,29 +38,29 @@ int increment=30;
 		// move eases in and never lands exactly; at 60 fps each frame covers about 1/60 of the
 		// gap.
 		transform.position=Vector3.Lerp(transform.position,cube1.transform.position,Time.deltaTime*1f);
-					transform.localEulerAngles = new Vector3(cube1.transform.localEulerAngles.x,cube1.transform.localEulerAngles.y,cube1.transform.localEulerAngles.z);
+					transform.localEulerAngles = cube1.transform.localEulerAngles;
 
 		break;
 		case 2:
 		transform.position=Vector3.Lerp(transform.position,cube2.transform.position,Time.deltaTime*1f);
-					transform.localEulerAngles = new Vector3(cube2.transform.localEulerAngles.x,cube2.transform.localEulerAngles.y,cube2.transform.localEulerAngles.z);
+					transform.localEulerAngles = cube2.transform.localEulerAngles;
 
 		break;
 		case 3:
 		transform.position=Vector3.Lerp(transform.position,cube3.transform.position,Time.deltaTime*1f);
-					transform.localEulerAngles = new Vector3(cube3.transform.localEulerAngles.x,cube3.transform.localEulerAngles.y,cube3.transform.localEulerAngles.z);
+					transform.localEulerAngles = cube3.transform.localEulerAngles;
 
 		
 		break;
 		
 		case 4:
-						transform.localEulerAngles = new Vector3(cube4.transform.localEulerAngles.x,cube4.transform.localEulerAngles.y,cube4.transform.localEulerAngles.z);
+						transform.localEulerAngles = cube4.transform.localEulerAngles;
 		transform.position=Vector3.Lerp(transform.position,cube4.transform.position,Time.deltaTime*1f);
 
 		
 		break;
 		case 5:
-						transform.localEulerAngles = new Vector3(cube5.transform.localEulerAngles.x,cube5.transform.localEulerAngles.y,cube5.transform.localEulerAngles.z);
+						transform.localEulerAngles = cube5.transform.localEulerAngles;
 
 		transform.position=Vector3.Lerp(transform.position,cube5.transform.position,Time.deltaTime*1f);
 

@@ -51,7 +51,7 @@ public class wpobstacle : MonoBehaviour {
 		if(isstart&&moveCarNow.startnow1&&this.gameObject.transform.name=="obstacle")	// start the movement
 		{
 			// Takes the waypoint's rotation as is, so the object snaps to it instead of turning.
-			this.transform.rotation= new Quaternion( waypoints[targetwaypoint].rotation.x, waypoints[targetwaypoint].rotation.y, waypoints[targetwaypoint].rotation.z, waypoints[targetwaypoint].rotation.w);
+			this.transform.rotation= waypoints[targetwaypoint].rotation;
 			if(Vector3.Distance(this._transform.position, waypoints[targetwaypoint].position) <= waypointRadius)	// check if reach waypoint
 			{
 				 targetwaypoint++;
