@@ -151,10 +151,9 @@ public class EnemyHutControler : MonoBehaviour
 	private void enemybulletshoot()
 	{
 		print("shootttttttttttttttt");
-		Vector3 normalized = (targetpt.transform.position - arrow.transform.position).normalized;
 		kkbullet = Instantiate(Resources.Load("enemyBullet") as GameObject) as GameObject;
 		kkbullet.transform.position = arrow.transform.position;
 		kkbullet.rigidbody.isKinematic = false;
-		kkbullet.rigidbody.AddForce(normalized * 4000f);
+		kkbullet.rigidbody.AddForce((targetpt.transform.position - arrow.transform.position).normalized * 4000f);
 	}
 }

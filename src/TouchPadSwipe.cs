@@ -34,17 +34,14 @@ public class TouchPadSwipe : TouchPad {
 		// previous value.
 		if (touch.deltaTime > 0) {
 			if (useX) {
-				float x = touchDelta.x*sensitivity;
-				position.x = Mathf.Clamp(x, -1, 1);
+				position.x = Mathf.Clamp(touchDelta.x*sensitivity, -1, 1);
 			}
 			
 			if (useY) {
-				float y = touchDelta.y*sensitivity;
-				position.y = Mathf.Clamp(y, -1, 1);
+				position.y = Mathf.Clamp(touchDelta.y*sensitivity, -1, 1);
 				}
 			}
 		
-		lastTouchPos = touch.position;
 		lastTouchPos = touch.position;
 		if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
 			ResetJoystick();

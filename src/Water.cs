@@ -4,10 +4,6 @@ using UnityEngine;
 
 public class Water : MonoBehaviour
 {
-	public Water()
-	{
-	}
-
 	private void Start()
 	{
 	}
@@ -23,11 +19,10 @@ public class Water : MonoBehaviour
 		{
 			// The result includes this object's own Transform, so the water itself is hidden as
 			// well.
-			Transform[] componentsInChildren = gameObject.GetComponentsInChildren<Transform>();
-			foreach (Transform transform in componentsInChildren)
+			foreach (Transform child in gameObject.GetComponentsInChildren<Transform>())
 			{
-				transform.transform.renderer.enabled = false;
-				print(transform.name + "...");
+				child.renderer.enabled = false;
+				print(child.name + "...");
 			}
 			// Pushes the car upward and stops it; the fail scene loads one second later.
 			JControlledCar.mee.rigidbody.AddForce(0f, 1000f, 0f);

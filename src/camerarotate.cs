@@ -52,11 +52,9 @@ public class camerarotate : MonoBehaviour
 			Gizmos.color = new Color(0.9f, 0f, 0f, 0.3f);
 			Gizmos.DrawSphere(waypoints[i].position, waypointRadius);
 			Gizmos.color = Color.red;
-			Vector3 position = waypoints[i].position;
 			if (i > 0)
 			{
-				Vector3 position2 = waypoints[i - 1].position;
-				Gizmos.DrawLine(position2, position);
+				Gizmos.DrawLine(waypoints[i - 1].position, waypoints[i].position);
 			}
 		}
 	}
