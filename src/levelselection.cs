@@ -8,17 +8,17 @@ private GUITexture home;
 private GUITexture mgames;
 string selectedlevel;
 public GameObject levels;
-private GameObject level1;
-private GameObject level2;
-private GameObject level3;
-private GameObject level4;
-private GameObject level5;
-private GameObject level6;
-private GameObject level7;
-private GameObject level8;
+private GameObject lock1;
+private GameObject lock2;
+private GameObject lock3;
+private GameObject lock4;
+private GameObject lock5;
+private GameObject lock6;
+private GameObject lock7;
+private GameObject lock8;
 
-private GameObject level9;
-private GameObject level10;
+private GameObject lock9;
+private GameObject lock10;
 float diff;
 int i;
 public GUIStyle prev;
@@ -33,16 +33,16 @@ int clickcount=0;
 		mgames= GUIUtils.FindAndFit("mgames");
 		pos1=new Vector2(0,0);
 		pos2=new Vector2(0,0);
-		level1=GameObject.Find("lock1");
-		level2=GameObject.Find("lock2");
-		level3=GameObject.Find("lock3");
-		level4=GameObject.Find("lock4");
-		level5=GameObject.Find("lock5");
-		level6=GameObject.Find("lock6");
-		level7=GameObject.Find("lock7");
-		level8=GameObject.Find("lock8");
-		level9=GameObject.Find("lock9");
-		level10=GameObject.Find("lock10");
+		lock1=GameObject.Find("lock1");
+		lock2=GameObject.Find("lock2");
+		lock3=GameObject.Find("lock3");
+		lock4=GameObject.Find("lock4");
+		lock5=GameObject.Find("lock5");
+		lock6=GameObject.Find("lock6");
+		lock7=GameObject.Find("lock7");
+		lock8=GameObject.Find("lock8");
+		lock9=GameObject.Find("lock9");
+		lock10=GameObject.Find("lock10");
 		iTween.MoveTo(mgames.gameObject,iTween.Hash("y",0.08,"time",1,"delay",1.25,"easetype","easeOutQuint"));
 		iTween.MoveTo(home.gameObject,iTween.Hash("y",0.08,"time",1,"delay",1.25,"easetype","easeOutQuint"));
 		
@@ -56,47 +56,47 @@ int clickcount=0;
 	void checklocks(){
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=2)
 		{
-			level2.gameObject.SetActive(false);
+			lock2.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=3)
 		{
-			level3.gameObject.SetActive(false);
+			lock3.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=4)
 		{
-			level4.gameObject.SetActive(false);
+			lock4.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=5)
 		{
-			level5.gameObject.SetActive(false);
+			lock5.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=6)
 		{
-			level6.gameObject.SetActive(false);
+			lock6.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=7)
 		{
-			level7.gameObject.SetActive(false);
+			lock7.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=8)
 		{
-			level8.gameObject.SetActive(false);
+			lock8.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=9)
 		{
-			level9.gameObject.SetActive(false);
+			lock9.gameObject.SetActive(false);
 		}
 		
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked)>=10)
 		{
-			level10.gameObject.SetActive(false);
+			lock10.gameObject.SetActive(false);
 		}
 	}
 	
